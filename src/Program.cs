@@ -1,0 +1,11 @@
+namespace AmassCollapse
+{
+    static class Program
+    {
+        static void Main()
+        {
+            using (Game1 game = new Game1())
+                game.Run();
+        }
+    }
+}
