@@ -181,6 +181,8 @@ namespace AmassCollapse
 
             // Convert the int to a byte array.
             Byte[] bytes = BitConverter.GetBytes(Fcount * 5);
+            // bytes[3] is the low byte only in big-endian order, as on the Xbox 360.
+            if (BitConverter.IsLittleEndian) Array.Reverse(bytes);
             newColor = new Color();
                  newColor.R = bytes[3];
                  newColor.G = bytes[3];
