@@ -13,6 +13,8 @@ namespace AmassCollapse.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        static readonly System.Collections.Generic.List<Game1> Kept = new System.Collections.Generic.List<Game1>();
+
         public readonly Game1 Game = new Game1();
 
         public GameHarness(bool trial = true)
@@ -37,6 +39,15 @@ namespace AmassCollapse.Tests
             return typeof(Game1).GetMethod(name, Any).Invoke(Game, args);
         }
 
+        // Points the storage device's folder ($XDG_DATA_HOME) at a new temporary directory and
+        // returns the path ScoreSave.sav is kept at.
+        public static string NewStorage()
+        {
+            string root = System.IO.Directory.CreateTempSubdirectory("amass").FullName;
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", root);
+            return System.IO.Path.Combine(root, "AmassCollapse", "ScoreSave.sav");
+        }
+
         public static GameTime Time(int milliseconds = 16)
         {
             return new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(milliseconds));
@@ -56,6 +67,14 @@ namespace AmassCollapse.Tests
             Call(handler, Time());
         }
 
+        // One tick as the game runs it: Update, then Draw, which also lays out the piece and the
+        // collision edges that the next Update reads.
+        public void Frame(int milliseconds = 16)
+        {
+            Call("Update", Time(milliseconds));
+            Call("Draw", Time(milliseconds));
+        }
+
         public int Mode
         {
             get { return Get<int>("gamemode"); }
@@ -65,7 +84,9 @@ namespace AmassCollapse.Tests
         public void Dispose()
         {
             typeof(Guide).GetProperty("IsTrialMode").SetValue(null, true);
-            Game.Dispose();
+            // A disposed Game shuts OpenAL down for the whole process, and a finalized one tears
+            // its window down off the main thread, so every game stays open until the run ends.
+            Kept.Add(Game);
         }
     }
 }
