@@ -36,6 +36,9 @@ namespace AmassCollapse.Tests
                 Assert.Equal("Rock ", table.EName[3]);
 
                 Frame(g, Buttons.A);                // "A" into the first place
+                Frame(g, Buttons.B);                // and back out of the second
+                Assert.Equal(0, g.Get<int>("nameslctr"));
+                Frame(g, Buttons.A);
                 Frame(g, Buttons.DPadDown);
                 Frame(g, Buttons.A);                // "B" into the second
                 Frame(g, Buttons.DPadUp);
@@ -70,6 +73,22 @@ namespace AmassCollapse.Tests
                 Game1.SaveGameData table = g.Get<Game1.SaveGameData>("Holddata");
                 Assert.Equal(9000ul, table.EScore[0]);
                 Assert.Equal("Steel", table.EName[1]);
+            }
+        }
+
+        [Fact]
+        public void TheLastPlaceOfTheHardTableIsReplaced()
+        {
+            GameHarness.NewStorage();
+            using (GameHarness g = GameOver(true, 1500))
+            {
+                g.Set("EasyMode", false);
+                g.Set("HardMode", true);
+                Frame(g);
+                Game1.SaveGameData table = g.Get<Game1.SaveGameData>("Holddata");
+                Assert.Equal(new ulong[] { 5000, 4000, 3000, 2000, 1500 }, table.HScore);
+                Assert.Equal(1000ul, table.EScore[4]);
+                Assert.Equal(4, g.Get<int>("pos"));
             }
         }
 

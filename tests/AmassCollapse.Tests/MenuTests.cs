@@ -132,6 +132,12 @@ namespace AmassCollapse.Tests
                 Assert.Equal(3, g.Mode);
 
                 g.Mode = 2;
+                g.Set("selector", 1);
+                g.Set("SFXSelect", 8);
+                g.Press("PauseSelector", Buttons.DPadRight);
+                Assert.Equal(0, g.Get<int>("SFXSelect"));
+                Assert.Equal(0f, Volume(g, "SoundFX"));
+                g.Set("selector", 0);
                 g.Press("PauseSelector", Buttons.DPadUp);
                 Assert.Equal(3, g.Get<int>("selector"));
                 g.Press("PauseSelector", Buttons.A);
