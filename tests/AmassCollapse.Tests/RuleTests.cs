@@ -237,6 +237,33 @@ namespace AmassCollapse.Tests
         }
 
         [Fact]
+        public void ABlockTurnedIntoTheWallIsPushedBackOut()
+        {
+            using (GameHarness g = PlayTests.NewGame())
+            {
+                g.Press(Buttons.A);
+                g.Frame();
+                for (int press = 0; press < 8; press++)
+                {
+                    g.Press(Buttons.DPadLeft);
+                    g.Frame();
+                    g.Press();
+                    g.Frame();
+                }
+                float x = g.Get<Vector2>("cbPosition").X;
+                Assert.Equal(g.Get<Rectangle[,]>("gridNgrid")[1, 0].X, (int)x);
+                // A half turn lays the upright block across columns 2, 1 and the wall's 0.
+                g.Press(Buttons.A);
+                g.Frame();
+                g.Press();
+                g.Frame();
+                Assert.Equal(x + g.Get<int>("unitWidth"), g.Get<Vector2>("cbPosition").X);
+                for (int cell = 0; cell < 3; cell++)
+                    Assert.True(g.Get<Rectangle[]>("actpiece")[cell].X >= (int)x);
+            }
+        }
+
+        [Fact]
         public void ABlockLandsOnTheStackBelowIt()
         {
             using (GameHarness g = PlayTests.NewGame())
