@@ -19,6 +19,25 @@ namespace AmassCollapse.Tests
         }
 
         [Fact]
+        public void TheLogoBrightensWithTheFade()
+        {
+            using (GameHarness g = new GameHarness())
+            {
+                Microsoft.Xna.Framework.Color Centre(int step)
+                {
+                    g.Set("Fcount", step);
+                    g.Call("Draw", GameHarness.Time());
+                    Microsoft.Xna.Framework.Color[] pixel = new Microsoft.Xna.Framework.Color[1];
+                    g.Game.GraphicsDevice.GetBackBufferData(new Microsoft.Xna.Framework.Rectangle(640, 360, 1, 1), pixel, 0, 1);
+                    return pixel[0];
+                }
+                Assert.Equal(0, Centre(0).R);
+                Assert.Equal(100, Centre(20).G);
+                Assert.Equal(255, Centre(51).B);
+            }
+        }
+
+        [Fact]
         public void AButtonSkipsLogo()
         {
             using (GameHarness g = new GameHarness())
