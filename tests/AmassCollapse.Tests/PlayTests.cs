@@ -36,7 +36,7 @@ namespace AmassCollapse.Tests
             return g.Get<int[,]>(row < 12 ? "gridNstyle" : "centerstyle")[column, row % 12];
         }
 
-        static void FramesUntil(GameHarness g, Func<bool> done, int most = 600)
+        internal static void FramesUntil(GameHarness g, Func<bool> done, int most = 600)
         {
             g.Press();
             for (int frame = 0; frame < most && !done(); frame++)

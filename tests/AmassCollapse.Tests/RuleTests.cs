@@ -272,9 +272,7 @@ namespace AmassCollapse.Tests
                 PlayTests.Fill(g, 5, 21, 18);
                 g.Press(Buttons.B);
                 g.Frame();
-                g.Press();
-                for (int frame = 0; frame < 120 && !g.Get<bool[,]>("centerfull")[4, 8]; frame++)
-                    g.Frame();
+                PlayTests.FramesUntil(g, () => g.Get<bool[,]>("centerfull")[4, 8], 120);
                 bool[,] center = g.Get<bool[,]>("centerfull");
                 Assert.True(center[4, 8] && center[5, 8] && center[6, 8]);
             }
