@@ -75,9 +75,10 @@ namespace AmassCollapse
                          (NStyle[i, j] == 18 && NStyle[i, j] == NStyle[i + 2, j]) ||
                          (NStyle[i, j] == NStyle[i + 1, j] && NStyle[i, j] == 18)))
                         {
-                            // This counts every matching horizontal triple from i to the right
+                            // This counts the matching horizontal triples from i to the right
                             // edge. Each triple starting at itest adds one, so a run of five gives
-                            // 3. The count is not limited to the contiguous run.
+                            // 3. The count stops at the first triple that fails, so it covers only
+                            // the contiguous run.
                             for (int itest = i; itest <= 8; itest++)
                             {
                                 if (NStyle[itest, j] == NStyle[itest + 1, j] &&
@@ -94,6 +95,7 @@ namespace AmassCollapse
                                         NStyle[itest + 2, j] <= 18)
                                         colorscrcnt++;
                                 }
+                                else break;
                             }
                             // This clears columns i through i+1+colorscrcnt. A run of three (count
                             // 1) clears i, i+1 and i+2. Each of these columns is also checked for
@@ -101,8 +103,9 @@ namespace AmassCollapse
                             for (int indx = i; indx <= i + 1 + colorscrcnt; indx++)
                             {
                                 ltonej = 0;
-                                // indy stops at 20 so that indy+2 stays within row 23.
-                                for (int indy = 0; indy <= 20; indy++)
+                                hortonset = false;
+                                // indy stops at 21 so that indy+2 stays within row 23.
+                                for (int indy = 0; indy <= 21; indy++)
                                 {
                                     if (NStyle[indx, indy] == NStyle[indx, indy + 1] &&
                                         NStyle[indx, indy] == NStyle[indx, indy + 2] ||
@@ -117,9 +120,8 @@ namespace AmassCollapse
                                         NStyle[indx, indy + 1] <= 18 &&
                                             NStyle[indx, indy + 2] <= 18)
                                         {
-                                            // hortoni is set only once per call. Later columns
-                                            // reuse the start row of the first vertical match that
-                                            // was found.
+                                            // hortoni is the start row of the first vertical
+                                            // match in this column.
                                             if (!hortonset)
                                             {
                                                 hortoni = indy;
@@ -129,6 +131,7 @@ namespace AmassCollapse
                                             ltonej++;
                                         }
                                     }
+                                    else if (ltonej > 0) break;
                                 }
                                 if (ltonej > 0)
                                 {
@@ -138,6 +141,7 @@ namespace AmassCollapse
                                     for (int indy = hortoni; indy <= hortoni + 1 + ltonej; indy++)
                                     {
                                         vtonej = 0;
+                                        ltoneset = false;
                                         for (int itest = 1; itest <= 8; itest++)
                                         {
                                             if (NStyle[itest, indy] == NStyle[itest + 1, indy] &&
@@ -161,12 +165,13 @@ namespace AmassCollapse
                                                     vtonej++;
                                                 }
                                             }
+                                            else if (vtonej > 0) break;
                                         }
                                         if (vtonej > 0)
                                         {
                                             // The horizontal run in this row is marked empty with
                                             // style 24, starting at the first column that matched
-                                            // (ltonei, set once).
+                                            // in this row (ltonei).
                                             for (int itest = ltonei; itest <= ltonei + 1 + vtonej; itest++)
                                             {
                                                 NStyle[itest, indy] = 24;
@@ -225,12 +230,14 @@ namespace AmassCollapse
                                         NStyle[i, itest - 2] <= 18)
                                         colorscrcnt++;
                                 }
+                                else break;
                             }
                             // This clears rows j down to j-colorscrcnt-1. Each row is checked for
                             // a horizontal match crossing it.
                             for (int itest = j; itest >= j - colorscrcnt - 1; itest--)
                             {
                                 ltonej = 0;
+                                lltoneset = false;
                                 // indy holds the column here and stops at 8, so indy+2 stays
                                 // within column 10.
                                 for (int indy = 1; indy <= 8; indy++)
@@ -257,6 +264,7 @@ namespace AmassCollapse
                                             ltonej++;
                                         }
                                     }
+                                    else if (ltonej > 0) break;
                                 }
                                 if (ltonej > 0)
                                 {
@@ -266,7 +274,8 @@ namespace AmassCollapse
                                     for (int indx = lltonej; indx <= lltonej + 1 + ltonej; indx++)
                                     {
                                         vtonej = 0;
-                                        for (int indy = 0; indy <= 20; indy++)
+                                        vtoneset = false;
+                                        for (int indy = 0; indy <= 21; indy++)
                                         {
                                             if (NStyle[indx, indy] == NStyle[indx, indy + 1] &&
                                                 NStyle[indx, indy] == NStyle[indx, indy + 2] ||
@@ -289,6 +298,7 @@ namespace AmassCollapse
                                                     vtonej++;
                                                 }
                                             }
+                                            else if (vtonej > 0) break;
                                         }
                                         if (vtonej > 0)
                                         {
