@@ -908,7 +908,7 @@ namespace AmassCollapse
                             int cc, rr;
                             for (cc = 1; cc <= 10; cc++)
                             {
-                                for (rr = 0; rr <= 22; rr++)
+                                for (rr = 0; rr <= 23; rr++)
                                 {
                                     if (blkbfr[cc, rr] == true)
                                     {
@@ -1054,9 +1054,10 @@ namespace AmassCollapse
                     sty[ii, jj + 12] = centerstyle[ii, jj];
                 }
             }
-            // lk1, tp1, ck1 and bm hold the lowest start row or column seen, and 0 means not set
-            // yet. A true position of 0 therefore also reads as not set and is overwritten by the
-            // next value. pk1 totals the crossing windows for scoring.
+            // lk1, tp1, ck1 and bm hold the lowest start row or column seen in the column or row
+            // at hand, and 0 means not set yet. A true position of 0 therefore also reads as not
+            // set and is overwritten by the next value. pk1 totals the crossing windows for
+            // scoring.
             int bcnt, tp1, pk1, lk1, ck1, bm;
             bcnt = 0;
             tp1 = 0;
@@ -1092,15 +1093,17 @@ namespace AmassCollapse
                                 {
                                     colorscrcnt = colorscrcnt + 1;
                                 }
+                                else {break;}
                             }
                             
                             // The loop covers ii through ii + 1 + colorscrcnt. A single window
                             // (colorscrcnt 1) covers ii to ii+2, the three cells of the run.
                             for (int cc = ii;cc <= ii+1+colorscrcnt; cc++)
                             {
-                                // rncnt is reset for each column, so it counts only the vertical
-                                // windows through that column.
+                                // rncnt and lk1 are reset for each column, so they count only the
+                                // vertical windows through that column.
                                 rncnt = 0;
+                                lk1 = 0;
                                 if (jj < 22 && jj > 1 && VerticalCScan(sty, cc, jj, 1) == true)
                                 {
                                     if (((jj - 1) < lk1) || (lk1 == 0))
@@ -1142,14 +1145,14 @@ namespace AmassCollapse
                                 }
                                 // This clears the rows lk1 through lk1 + 1 + rncnt in column cc.
                                 // Each of those rows is also searched for a horizontal run, which
-                                // is cleared as well. lk1 is never reset between columns, so it
-                                // stays at the lowest row seen so far.
+                                // is cleared as well.
                                 if (rncnt > 0)
                                 {
                                     for (int dd = lk1; dd <= (lk1 + (1 + rncnt)); dd++)
                                     {
                                         bcnt = 0;
-                                        if ((cc > 1 && cc < 10 && HorzCScan(sty, cc, dd, 0) == true))
+                                        tp1 = 0;
+                                        if ((cc > 1 && cc < 10 && HorzCScan(sty, cc, dd, 1) == true))
                                         {
                                             if (((cc - 1) < tp1) || (tp1 == 0))
                                             {
@@ -1230,15 +1233,17 @@ namespace AmassCollapse
                                     colorscrcnt = colorscrcnt + 1;
 
                                 }
+                                else {break;}
                             }
                             // The column equivalent of the loop at 978: rows jj down to jj -
                             // colorscrcnt - 1. With one window that is jj, jj-1 and jj-2.
                             for (int dd = jj; dd >= (jj-colorscrcnt-1); dd--) //dd=YYVert counter
                             {
                                 rncnt = 0;
+                                ck1 = 0;
                                 if (ii < 10 && ii > 1 && (HorzCScan(sty, ii, dd, 1)) == true)
                                 {
-                                    if (((ii) < ck1) || (ck1 == 0))
+                                    if (((ii - 1) < ck1) || (ck1 == 0))
                                     {
                                         ck1 = ii-1;
                                     }
@@ -1246,10 +1251,9 @@ namespace AmassCollapse
                                 }
                                 if (ii > 2)
                                 {
-                                    // This loop runs down to column 1 and reads dd-2 there. It
-                                    // relies on HorzCScan accepting those columns; the array
-                                    // itself only goes down to index 0.
-                                    for (int cc = ii; cc >= 1; cc--) //seperate search counter
+                                    // This loop stops at column 3, so cc-2 reaches column 1 at
+                                    // most.
+                                    for (int cc = ii; cc >= 3; cc--) //seperate search counter
                                     {
                                         if ((HorzCScan(sty, cc, dd, 0)) == true)
                                         {
@@ -1289,6 +1293,7 @@ namespace AmassCollapse
                                     for (int cc = ck1; cc <= (ck1 + (1+rncnt)); cc++)
                                     {
                                         bcnt = 0;
+                                        bm = 0;
                                         if (dd < 22 && dd > 1 && (VerticalCScan(sty, cc, dd, 1)) == true)
                                         {
                                             if ((dd - 1) < bm || bm == 0)
