@@ -310,6 +310,10 @@ namespace AmassCollapse
                 // The container is closed first so none is open while InitSaveDate runs, since
                 // that can call SaveHighScores.
                 InitSaveDate();
+                // In trial mode, with saving off or with no device, InitSaveDate writes no file
+                // and hands the defaults to LHighScores, so those are returned as they stand.
+                if (!File.Exists(filePath))
+                    return Holddata;
                 // Reopened so the Dispose at the end of this method still has a container to
                 // close.
                 container = device.OpenContainer("AmassCollapse");
@@ -335,10 +339,10 @@ namespace AmassCollapse
             {
                 // Close the file
                 stream.Close();
+                // Dispose the container, to commit changes
+                container.Dispose();
             }
 
-            // Dispose the container, to commit changes
-            container.Dispose();
             return data;
         }
         /// <summary>

@@ -87,6 +87,18 @@ namespace AmassCollapse.Tests
                 g.Press("BeginGame", Buttons.Start);
                 Assert.Equal("Rn222", g.Get<Game1.SaveGameData>("Holddata").HName[4]);
             }
+            // After a cancelled device choice (NoSaveData) nothing is written, and the defaults
+            // are loaded all the same.
+            save = GameHarness.NewStorage();
+            using (GameHarness g = new GameHarness(trial: false))
+            {
+                g.Set("NoSaveData", true);
+                g.Mode = 5;
+                g.Press("BeginGame", Buttons.A);
+                Assert.Equal(0, g.Mode);
+                Assert.Equal("Radon", g.Get<Game1.SaveGameData>("Holddata").HName[4]);
+                Assert.False(System.IO.File.Exists(save));
+            }
         }
     }
 }
