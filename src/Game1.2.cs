@@ -40,8 +40,7 @@ namespace AmassCollapse
             // is therefore 2 to 5 past prcount, e.g. prcount 10 gives 12 to 15.
             nextmove = prcount+4+ rand.Next(-2, 2);
 
-            // Both values are in 0..99. They are reset after every grid turn, where the right-turn
-            // path draws rotateleft from 0..89 instead.
+            // Both values are in 0..99. They are reset after every grid turn.
             rotateright = rand.Next(0, 100);
             rotateleft = rand.Next(0, 100);
 
@@ -679,10 +678,7 @@ namespace AmassCollapse
                         //assign values from one array to other
                         for (int k1 = 0; k1 <= 11; k1++)
                         {
-                            // This copy starts at k2 = 1, unlike the others. Row 0 of the target
-                            // and column 0 of the source are skipped, so those W cells keep their
-                            // old values.
-                            for (int k2 = 1; k2 <= 11; k2++)
+                            for (int k2 = 0; k2 <= 11; k2++)
                             {
                                 gridWfull[11 - k1, k2] = gridSfull[k2, k1];
                                 gridWstyle[11 - k1, k2] = gridSstyle[k2, k1];
@@ -735,7 +731,7 @@ namespace AmassCollapse
                         else if ((EasyMode == false && HardMode == false)) nextmove = prcount + 10;
                         else nextmove = prcount + 6;
                         CallRotTime = 30000;
-                        rotateright = rand.Next(0, 100); rotateleft = rand.Next(0,90);
+                        rotateright = rand.Next(0, 100); rotateleft = rand.Next(0,100);
                         ColorChck(combo, gridpos, gameTime);
                         if (FinishedScan(centerstyle, gridNstyle))
                         {
