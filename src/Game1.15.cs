@@ -142,7 +142,7 @@ namespace AmassCollapse
             else
             {
                 spriteBatch.Draw(pointer2, position, null, color[0], 0.0f, centerptr, pointerscale, SpriteEffects.None, 0.0f);
-                spriteBatch.Draw(pointer2, position, null, color[0], 0.0f, centerptr, pointerscale, SpriteEffects.None, 0.0f); 
+                spriteBatch.Draw(pointer2, positionr, null, color[0], 0.0f, centerptr, pointerscale, SpriteEffects.FlipHorizontally, 0.0f); 
             }
 
             spriteBatch.End();
