@@ -144,9 +144,10 @@ namespace AmassCollapse
             }
             GraphicsDevice.Clear(Color.Black);
 
-            // With BackToFront sorting, layerDepth decides which sprite covers which, not the
-            // order of the calls. PointClamp keeps the block pixels sharp when scaled.
-            spriteBatch.Begin(SpriteSortMode.BackToFront, null,
+            // With Deferred sorting, the order of the calls decides which sprite covers which, so
+            // the text drawn after a background lies on top of it. PointClamp keeps the block
+            // pixels sharp when scaled.
+            spriteBatch.Begin(SpriteSortMode.Deferred, null,
                             SamplerState.PointClamp, null, null);
 
             //-------------------------------------------------DRAW STUFF HERE-----------------------
