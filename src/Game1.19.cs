@@ -310,8 +310,8 @@ namespace AmassCollapse
                 // The container is closed first so none is open while InitSaveDate runs, since
                 // that can call SaveHighScores.
                 InitSaveDate();
-                // In trial mode, with saving off or with no device, InitSaveDate writes no file
-                // and hands the defaults to LHighScores, so those are returned as they stand.
+                // In trial mode or with saving off, InitSaveDate writes no file and hands the
+                // defaults to LHighScores, so those are returned as they stand.
                 if (!File.Exists(filePath))
                     return Holddata;
                 // Reopened so the Dispose at the end of this method still has a container to
