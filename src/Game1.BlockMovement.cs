@@ -44,7 +44,7 @@ namespace AmassCollapse
 
         private void BlockDrop(GameTime gameTime, int blocktype, float rotation)
         {
-            float flAdjust = (float)gameTime.ElapsedGameTime.Milliseconds;
+            float flAdjust = gameTime.ElapsedGameTime.Milliseconds;
             float flDelta = 3.0f * flAdjust;
             // A fresh press of B starts a hard drop. The drop flag keeps it running on later
             // frames until deltime reaches three frame lengths, and then the block snaps to the
@@ -66,7 +66,7 @@ namespace AmassCollapse
         }
         private void UpdateBlockFallR(GameTime gameTime)
         {
-            float flAdjust = (float)gameTime.ElapsedGameTime.Milliseconds;
+            float flAdjust = gameTime.ElapsedGameTime.Milliseconds;
             LevelSet(gridpos);
             Rectangle framegame;
             if (!moveleft && !moveright && !gridfall)
@@ -259,7 +259,7 @@ namespace AmassCollapse
         }
         private float UpdateBlockFallSmooth(GameTime gameTime)
         {
-            float flAdjust = (float)gameTime.ElapsedGameTime.Milliseconds;
+            float flAdjust = gameTime.ElapsedGameTime.Milliseconds;
             LevelSet(gridpos);
             // Fall speed scales with the real frame time, so the descent rate does not depend on
             // frame rate.
@@ -524,7 +524,7 @@ namespace AmassCollapse
         }
         private void MoveBlockNew(GameTime gameTime)
         {
-            float flAdjust = (float)gameTime.ElapsedGameTime.Milliseconds;
+            float flAdjust = gameTime.ElapsedGameTime.Milliseconds;
             float CompTime = TimeSet(cnlevel);
 
             // Sideways moves are only allowed while the block is idle and its X lies between

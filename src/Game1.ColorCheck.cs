@@ -25,7 +25,7 @@ namespace AmassCollapse
         private void ColorChck(int combo, int gridpos, GameTime gameTime)
         {
             //Determine elapsed time, used as factor for pulses on the board (check for clear or matches)
-            float elapsed = (float)gameTime.ElapsedGameTime.Milliseconds;
+            float elapsed = gameTime.ElapsedGameTime.Milliseconds;
 
             bool newchck, fulspc;
             newchck = false;
@@ -973,7 +973,7 @@ namespace AmassCollapse
                         {
                             // Each counted window adds 500 ms of combo time, but only for chained
                             // clears (combo > 1). Example: colorscrcnt 1 plus rncnt 3 adds 2000.
-                            comboTime = comboTime + (int)(((int)colorscrcnt + (int)rncnt) * 500);
+                            comboTime = comboTime + (colorscrcnt + rncnt) * 500;
                         }
                         // Easy mode caps combo time at 15000. The cap is applied after the
                         // addition, so one large clear can never go past it.
@@ -993,7 +993,7 @@ namespace AmassCollapse
                         {
                             // Hard mode adds 1000 ms per window but caps the total lower, at
                             // 10000.
-                            comboTime = comboTime + (int)(((int)colorscrcnt + (int)rncnt) * 1000);
+                            comboTime = comboTime + (colorscrcnt + rncnt) * 1000;
                         }
                         if (comboTime > 10000)
                         {
@@ -1033,7 +1033,7 @@ namespace AmassCollapse
         private void ColorChckORG2(int combo, int gridpos, GameTime gameTime)
         {
             //Determine elapsed time, used as factor for pulses on the board (check for clear or matches)
-            float elapsed = (float)gameTime.ElapsedGameTime.Milliseconds;
+            float elapsed = gameTime.ElapsedGameTime.Milliseconds;
 
             bool newchck, fulspc;
             newchck = false;
@@ -1412,7 +1412,7 @@ namespace AmassCollapse
                     score = score + ((ulong)combo * (ulong)cnlevel * 10 * ((ulong)colorscrcnt + (ulong)pk1));
                     if (combo > 1) //Fall points from combos
                     {
-                        comboTime = comboTime + (int)(((int)colorscrcnt + (int)pk1) * 500);
+                        comboTime = comboTime + (colorscrcnt + pk1) * 500;
                     }
                     if (comboTime > 15000)
                     {
@@ -1426,7 +1426,7 @@ namespace AmassCollapse
                     score = score + ((ulong)combo * (ulong)cnlevel * 20 * ((ulong)colorscrcnt + (ulong)pk1));
                     if (combo > 1) //combo adds to level difficulty...ish..
                     {
-                        comboTime = comboTime + (int)(((int)colorscrcnt + (int)pk1) * 1000);
+                        comboTime = comboTime + (colorscrcnt + pk1) * 1000;
                     }
                     if (comboTime > 10000)
                     {

@@ -95,7 +95,7 @@ namespace AmassCollapse
                                                 }
                                                 else
                                                 {
-                                                    spriteBatch.Draw(background, unitPos, new Rectangle(2 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -(float)MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0);
+                                                    spriteBatch.Draw(background, unitPos, new Rectangle(2 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0);
                                                 }
                 }
             }
@@ -313,7 +313,7 @@ namespace AmassCollapse
                     case 0:
                         if (i <= 3)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             // The recorded rectangle starts at the cell's centre position,
                             // truncated to int, not at its drawn top-left corner. Hit tests
                             // against currentpiece must use the same convention.
@@ -338,7 +338,7 @@ namespace AmassCollapse
                                 bigCenter.Y = unitPos.Y - unitHeight;
                             }
 
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -346,7 +346,7 @@ namespace AmassCollapse
                     case 2:
                         if (i <= 2 || i == 4)
                         {
-                        spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                         currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -354,7 +354,7 @@ namespace AmassCollapse
                     case 3:
                         if (i <= 2 || i == 5)
                         {
-                        spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                         currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -363,14 +363,14 @@ namespace AmassCollapse
                         if (i <= 2 || i == 6)
                         {
 
-                        spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                         currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
                     case 5:
                         if (i == 4 || i == 5 || i == 1 || i == 2)
                         {
-                        spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                         currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -379,7 +379,7 @@ namespace AmassCollapse
                         if (i == 5 || i == 6 || i == 0 || i == 1)
                         {
 
-                        spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                         currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -387,7 +387,7 @@ namespace AmassCollapse
                     case 7:
                         if (i == 5 || i == 0 || i == 1)
                         {
-                        spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                         currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -404,7 +404,7 @@ namespace AmassCollapse
                     case 9:
                         if (i <= 3 || i == 7)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -412,28 +412,28 @@ namespace AmassCollapse
                         if (i <= 4)
                         {
 
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
                     case 11:
                         if (i <= 2 || i == 4 || i == 6)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
                     case 12:
                         if (i <= 3 || i == 6)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
                     case 13:
                         if (i <= 3 || i == 5)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                    }
                         break;
@@ -441,7 +441,7 @@ namespace AmassCollapse
                         if (i <= 2 || i == 6 || i == 7)
                         {
 
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -449,7 +449,7 @@ namespace AmassCollapse
                         // Slots 0, 1, 5, 6 and 7.
                         if (i <= 1 || i >= 5)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -457,7 +457,7 @@ namespace AmassCollapse
                         // Every slot except 3 and 4.
                         if (i != 3 && i != 4)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -465,7 +465,7 @@ namespace AmassCollapse
                         // Every slot except 4 and 5.
                         if (i != 4 && i != 5)
                         {
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;
@@ -475,7 +475,7 @@ namespace AmassCollapse
                         {
 
 
-                            spriteBatch.Draw(unitTex, bigCenter, new Rectangle?(), Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
+                            spriteBatch.Draw(unitTex, bigCenter, null, Color.White, rotation, unitCenter, scale, SpriteEffects.None, 0);
                             currentpiece[i] = new Rectangle((int)bigCenter.X, (int)bigCenter.Y, unitWidth, unitHeight);
                         }
                         break;

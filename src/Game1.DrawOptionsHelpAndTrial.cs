@@ -631,8 +631,8 @@ namespace AmassCollapse
 
             // The same frame is drawn one unit above the top cell of column 0 and again above
             // column 11, so steam rises at both sides of the well.
-            spriteBatch.Draw(steam, new Vector2((float)gridNgrid[0, 0].X, (float)gridNgrid[0, 0].Y - unitHeight), new Nullable<Rectangle>(steampoint), Color.White, 0.0f, unitCenter, 1.0f, SpriteEffects.None, 0.0f);
-            spriteBatch.Draw(steam, new Vector2((float)gridNgrid[11, 0].X, (float)gridNgrid[11, 0].Y - unitHeight), new Nullable<Rectangle>(steampoint), Color.White, 0.0f, unitCenter, 1.0f, SpriteEffects.None, 0.0f);
+            spriteBatch.Draw(steam, new Vector2(gridNgrid[0, 0].X, gridNgrid[0, 0].Y - unitHeight), steampoint, Color.White, 0.0f, unitCenter, 1.0f, SpriteEffects.None, 0.0f);
+            spriteBatch.Draw(steam, new Vector2(gridNgrid[11, 0].X, gridNgrid[11, 0].Y - unitHeight), steampoint, Color.White, 0.0f, unitCenter, 1.0f, SpriteEffects.None, 0.0f);
 
             spriteBatch.End();
         }

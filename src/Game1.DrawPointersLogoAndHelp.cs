@@ -174,7 +174,7 @@ namespace AmassCollapse
         private void DrawLogo(GameTime gameTime)
         {
 
-            Vector2 LogoCenter = new Vector2((float)(Logo.Width / 2), (float)(Logo.Height / 2));
+            Vector2 LogoCenter = new Vector2(Logo.Width / 2, Logo.Height / 2);
             Vector2 LogoPosition = new Vector2(LogoCenter.X+240,LogoCenter.Y+60);
             
             Color newColor;
@@ -189,7 +189,7 @@ namespace AmassCollapse
                  newColor.B = bytes[3];
                  // Alpha stays at 255, so the fade comes from darkening the RGB tint, not from
                  // transparency.
-                 newColor.A = (byte)255;
+                 newColor.A = 255;
 
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             spriteBatch.Draw(Logo, LogoPosition, null, newColor,0f,LogoCenter, 1f, SpriteEffects.None, 0f);
@@ -204,7 +204,7 @@ namespace AmassCollapse
         /// </summary>
         private void DrawVHelpScreen(GameTime gameTime)
         {
-            Vector2 helperCenter = new Vector2((float)(helper.Width / 2), (float)(helper.Height / 2));
+            Vector2 helperCenter = new Vector2(helper.Width / 2, helper.Height / 2);
 
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
             spriteBatch.Draw(helper, helperCenter, null, Color.White, 0f, helperCenter, 1f, SpriteEffects.None, 0f);
@@ -213,16 +213,16 @@ namespace AmassCollapse
             // the two ends face each other.
             spriteBatch.Draw(PipeGC, new Vector2(this.centrgrid[0, 11].X, this.centrgrid[0, 11].Y),
                 null, Color.White, 0f, unitCenter, scale, SpriteEffects.FlipHorizontally, 0f);
-            spriteBatch.Draw(PipeGC, new Vector2((float)centrgrid[11, 11].X, (float)centrgrid[11, 11].Y),
+            spriteBatch.Draw(PipeGC, new Vector2(centrgrid[11, 11].X, centrgrid[11, 11].Y),
                 null, Color.White, 0f, unitCenter, scale, SpriteEffects.None, 0f); 
             
-            spriteBatch.Draw(HPAB, new Vector2((float)gridNgrid[8, 3].X, (float)gridNgrid[7, 3].Y),
+            spriteBatch.Draw(HPAB, new Vector2(gridNgrid[8, 3].X, gridNgrid[7, 3].Y),
                 null, Color.White, 0f, unitCenter, scale, SpriteEffects.None, 0f);
-            spriteBatch.Draw(HPBB, new Vector2((float)centrgrid[8, 10].X, (float)centrgrid[7, 10].Y),
+            spriteBatch.Draw(HPBB, new Vector2(centrgrid[8, 10].X, centrgrid[7, 10].Y),
                null, Color.White, 0f, unitCenter, scale, SpriteEffects.None, 0f);
-            spriteBatch.Draw(HPLB, new Vector2((float)gridNgrid[8,7].X, (float)gridNgrid[7,7].Y),
+            spriteBatch.Draw(HPLB, new Vector2(gridNgrid[8,7].X, gridNgrid[7,7].Y),
                 null, Color.White, 0f, unitCenter, scale, SpriteEffects.None, 0f);
-            spriteBatch.Draw(HPRB, new Vector2((float)gridNgrid[9,7].X, (float)gridNgrid[8,7].Y),
+            spriteBatch.Draw(HPRB, new Vector2(gridNgrid[9,7].X, gridNgrid[8,7].Y),
                 null, Color.White, 0f, unitCenter, scale, SpriteEffects.None, 0f);
 
             spriteBatch.End();
@@ -240,27 +240,27 @@ namespace AmassCollapse
             for (int i = 0; i <= 5; i++)
             {
 
-                spriteBatch.Draw(Blocks, new Vector2((float)gridEgrid[i + 1, 3].X, (float)gridEgrid[i + 1, 3].Y),
-                            new Rectangle?(ShapeType[i]), ColorType[i], RotationType[i], unitCenter, scale, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(Blocks, new Vector2(gridEgrid[i + 1, 3].X, gridEgrid[i + 1, 3].Y),
+                            ShapeType[i], ColorType[i], RotationType[i], unitCenter, scale, SpriteEffects.None, 0.0f);
 
             }
             for (int i = 0; i <= 9; i++)
             {
-                spriteBatch.Draw(Blocks, new Vector2((float)gridEgrid[i+1, 5].X, (float)gridEgrid[i+1, 5].Y),
-                            new Rectangle?(ShapeType[i]), ColorType[i], RotationType[i], unitCenter, scale, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(Blocks, new Vector2(gridEgrid[i+1, 5].X, gridEgrid[i+1, 5].Y),
+                            ShapeType[i], ColorType[i], RotationType[i], unitCenter, scale, SpriteEffects.None, 0.0f);
             }
             for (int i = 0; i <= 9; i++)
             {
-                spriteBatch.Draw(Blocks, new Vector2((float)gridEgrid[i + 1, 7].X, (float)gridEgrid[i + 1, 7].Y),
-                            new Rectangle?(ShapeType[i]), ColorType[i], RotationType[i], unitCenter, scale, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(Blocks, new Vector2(gridEgrid[i + 1, 7].X, gridEgrid[i + 1, 7].Y),
+                            ShapeType[i], ColorType[i], RotationType[i], unitCenter, scale, SpriteEffects.None, 0.0f);
             }
 
             // This row uses entries 10 to 17, so its blocks differ from the first eight blocks
             // drawn in rows 5 and 7.
             for (int i = 0; i <= 7; i++)
             {
-                spriteBatch.Draw(Blocks, new Vector2((float)gridEgrid[i+1, 8].X, (float)gridEgrid[i+1, 8].Y),
-                            new Rectangle?(ShapeType[i+10]), ColorType[i+10], RotationType[i+10], unitCenter, scale, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(Blocks, new Vector2(gridEgrid[i+1, 8].X, gridEgrid[i+1, 8].Y),
+                            ShapeType[i+10], ColorType[i+10], RotationType[i+10], unitCenter, scale, SpriteEffects.None, 0.0f);
             }
             spriteBatch.End();
         }
@@ -273,29 +273,29 @@ namespace AmassCollapse
         private void DrawHelpFonts(GameTime gameTime)
         {
             string text;
-            Vector2 stringLength = new Vector2((float)gridNgrid[3,1].X, (float)gridNgrid[3, 1].Y-10);
-            Vector2 And = new Vector2((float)gridNgrid[3, 5].X, (float)gridNgrid[3, 5].Y);
-            Vector2 or = new Vector2((float)centrgrid[3, 8].X, (float)centrgrid[3, 8].Y);
-            Vector2 Orthr = new Vector2((float)centrgrid[2, 0].X - (unitWidth / 2f), (float)centrgrid[2, 0].Y);            
-            Vector2 or2Pos = new Vector2(Orthr.X - (unitWidth / 2f), (float)centrgrid[3, 1].Y);
-            Vector2 pwrPos = new Vector2((float)gridWgrid[0, 2].X, (float)gridWgrid[1, 2].Y);
-            Vector2 popPos = new Vector2((float)gridWgrid[0, 3].X, (float)gridWgrid[1, 3].Y);
-            Vector2 pffPos = new Vector2((float)gridWgrid[0, 4].X, (float)gridWgrid[1, 4].Y);
-            Vector2 powPos = new Vector2((float)gridWgrid[0, 5].X, (float)gridWgrid[1, 5].Y);
-            Vector2 norof = new Vector2((float)gridEgrid[3, 0].X, (float)gridNgrid[3, 2].Y);
-            Vector2 normal = new Vector2((float)gridEgrid[3, 0].X, (float)gridNgrid[3, 3].Y);
-            Vector2 norpl = new Vector2((float)gridEgrid[3, 0].X, (float)gridNgrid[3, 4].Y);
-            Vector2 noroff = new Vector2((float)gridEgrid[3, 0].X, (float)gridNgrid[3, 5].Y);
-            Vector2 noroffnot = new Vector2((float)gridEgrid[3, 0].X, (float)gridNgrid[3, 6].Y);
-            Vector2 noroffwild = new Vector2((float)gridEgrid[3, 0].X, (float)gridNgrid[3, 7].Y);
-            Vector2 powPosEZ = new Vector2((float)gridEgrid[1, 2].X, gridEgrid[1, 2].Y - 5);
-            Vector2 powPosNM = new Vector2((float)gridEgrid[1, 4].X, gridEgrid[1, 4].Y - 5);
-            Vector2 powPosHD = new Vector2((float)gridEgrid[1, 6].X, gridEgrid[1, 6].Y - 5);
-            Vector2 powDiff = new Vector2((float)gridEgrid[1, 1].X, gridEgrid[1, 1].Y - 5);
-            Vector2 Orthr2 = new Vector2((float)gridEgrid[2, 0].X+(unitWidth/2f), (float)gridNgrid[0, 9].Y);
-            Vector2 or3Pos = new Vector2((float)gridEgrid[2, 0].X + (unitWidth / 2f), (float)gridNgrid[0, 10].Y);
+            Vector2 stringLength = new Vector2(gridNgrid[3,1].X, gridNgrid[3, 1].Y-10);
+            Vector2 And = new Vector2(gridNgrid[3, 5].X, gridNgrid[3, 5].Y);
+            Vector2 or = new Vector2(centrgrid[3, 8].X, centrgrid[3, 8].Y);
+            Vector2 Orthr = new Vector2(centrgrid[2, 0].X - (unitWidth / 2f), centrgrid[2, 0].Y);            
+            Vector2 or2Pos = new Vector2(Orthr.X - (unitWidth / 2f), centrgrid[3, 1].Y);
+            Vector2 pwrPos = new Vector2(gridWgrid[0, 2].X, gridWgrid[1, 2].Y);
+            Vector2 popPos = new Vector2(gridWgrid[0, 3].X, gridWgrid[1, 3].Y);
+            Vector2 pffPos = new Vector2(gridWgrid[0, 4].X, gridWgrid[1, 4].Y);
+            Vector2 powPos = new Vector2(gridWgrid[0, 5].X, gridWgrid[1, 5].Y);
+            Vector2 norof = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 2].Y);
+            Vector2 normal = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 3].Y);
+            Vector2 norpl = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 4].Y);
+            Vector2 noroff = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 5].Y);
+            Vector2 noroffnot = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 6].Y);
+            Vector2 noroffwild = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 7].Y);
+            Vector2 powPosEZ = new Vector2(gridEgrid[1, 2].X, gridEgrid[1, 2].Y - 5);
+            Vector2 powPosNM = new Vector2(gridEgrid[1, 4].X, gridEgrid[1, 4].Y - 5);
+            Vector2 powPosHD = new Vector2(gridEgrid[1, 6].X, gridEgrid[1, 6].Y - 5);
+            Vector2 powDiff = new Vector2(gridEgrid[1, 1].X, gridEgrid[1, 1].Y - 5);
+            Vector2 Orthr2 = new Vector2(gridEgrid[2, 0].X+(unitWidth/2f), gridNgrid[0, 9].Y);
+            Vector2 or3Pos = new Vector2(gridEgrid[2, 0].X + (unitWidth / 2f), gridNgrid[0, 10].Y);
 
-            Vector2 WildPos = new Vector2((float)gridNgrid[2, 7].X, (float)gridNgrid[5, 8].Y);
+            Vector2 WildPos = new Vector2(gridNgrid[2, 7].X, gridNgrid[5, 8].Y);
 
                 // SaveState makes End restore the device state that was in place before Begin, so
                 // drawing after this text is not affected by the batch.

@@ -365,7 +365,7 @@ namespace AmassCollapse
 
             // The pivot is the top-left corner of centre cell [6,6], half a unit up and left of
             // its stored position.
-            Vector2 centerGridPosition = new Vector2((float)centrgrid[6, 6].X - unitWidth / 2f, (float)centrgrid[6, 6].Y - unitHeight / 2f);
+            Vector2 centerGridPosition = new Vector2(centrgrid[6, 6].X - unitWidth / 2f, centrgrid[6, 6].Y - unitHeight / 2f);
             // The origin offset that lines cell [0,0] up with the pivot. Each side grid is shifted
             // 12 units from it.
             Vector2 tubePos = new Vector2(6 * unitWidthRaw, 6 * unitHeightRaw);
@@ -396,8 +396,8 @@ namespace AmassCollapse
                 {
                     // Subtracting from the origin moves the sprite the other way, so higher i and
                     // j draw further right and down before rotation.
-                    drawPos.X = tubePos.X - (float)i * unitWidthRaw;
-                    drawPos.Y = tubePos.Y - (float)j * unitHeightRaw;
+                    drawPos.X = tubePos.X - i * unitWidthRaw;
+                    drawPos.Y = tubePos.Y - j * unitHeightRaw;
                     if (centerfull[i, j] == true)
                     {
                         spriteBatch.Draw(Blocks, centerGridPosition, ShapeType[centerstyle[i, j]], ColorType[centerstyle[i, j]], grrotation, drawPos, scale, SpriteEffects.None, 0f);
@@ -409,8 +409,8 @@ namespace AmassCollapse
             {
                 for (i = 0; i <= 11; i++)
                 {
-                    drawPos.X = tubePosS.X - (float)i * unitWidthRaw;
-                    drawPos.Y = tubePosS.Y - (float)j * unitHeightRaw;
+                    drawPos.X = tubePosS.X - i * unitWidthRaw;
+                    drawPos.Y = tubePosS.Y - j * unitHeightRaw;
                     // The first and last columns form the frame. Corners use pipe tiles from
                     // column 1 of the Pipe sheet, and straight sides use tiles from column 3.
                     if ((i == 0 && j == 0) || (i == 11 && j == 0))
@@ -444,8 +444,8 @@ namespace AmassCollapse
             {
                 for (i = 0; i <= 11; i++)
                 {
-                    drawPos.X = tubePosE.X - (float)i * unitWidthRaw;
-                    drawPos.Y = tubePosE.Y - (float)j * unitHeightRaw;
+                    drawPos.X = tubePosE.X - i * unitWidthRaw;
+                    drawPos.Y = tubePosE.Y - j * unitHeightRaw;
                     if ((j == 0 && i == 0) || (j == 11 && i == 0))
                     {
                         spriteBatch.Draw(Pipe, centerGridPosition, new Rectangle(0 * (unitWidthRaw), 0 * (unitHeightRaw), unitWidthRaw, unitHeightRaw), TubeColor[count4], grrotation, drawPos, scale, SpriteEffects.None, 0f);
@@ -475,8 +475,8 @@ namespace AmassCollapse
             {
                 for (i = 0; i <= 11; i++)
                 {
-                    drawPos.X = tubePosN.X - (float)i * unitWidthRaw;
-                    drawPos.Y = tubePosN.Y - (float)j * unitHeightRaw;
+                    drawPos.X = tubePosN.X - i * unitWidthRaw;
+                    drawPos.Y = tubePosN.Y - j * unitHeightRaw;
                     if ((j == 0 && i == 0) || (j == 0 && i == 11))
                     {
                         spriteBatch.Draw(Pipe, centerGridPosition, new Rectangle(1 * (unitWidthRaw), 0 * (unitHeightRaw), unitWidthRaw, unitHeightRaw), TubeColor[count3], grrotation, drawPos, scale, SpriteEffects.None, 0f);
@@ -504,8 +504,8 @@ namespace AmassCollapse
             {
                 for (i = 0; i <= 11; i++)
                 {
-                    drawPos.X = tubePosW.X - (float)i * unitWidthRaw;
-                    drawPos.Y = tubePosW.Y - (float)j * unitHeightRaw;
+                    drawPos.X = tubePosW.X - i * unitWidthRaw;
+                    drawPos.Y = tubePosW.Y - j * unitHeightRaw;
                     if ((j == 0 && i == 0) || (j == 11 && i == 0))
                     {
                         spriteBatch.Draw(Pipe, centerGridPosition, new Rectangle(0 * (unitWidthRaw), 0 * (unitHeightRaw), unitWidthRaw, unitHeightRaw), TubeColor[count2], grrotation, drawPos, scale, SpriteEffects.None, 0f);

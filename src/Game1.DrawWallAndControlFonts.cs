@@ -98,13 +98,13 @@ namespace AmassCollapse
             // The left arrow is moved further left by offset[Pointerspot], so Pointerspot must be
             // 0, 1 or 2 or the lookup throws. For example, Pointerspot 2 puts the arrow 20 pixels
             // left of gridWgrid[10, 0].X. Both arrows share the height of gridNgrid[0, 10].Y.
-            Vector2 position = new Vector2((float)gridWgrid[10, 0].X - offset[Pointerspot], (float)gridNgrid[0, 10].Y);
+            Vector2 position = new Vector2(gridWgrid[10, 0].X - offset[Pointerspot], gridNgrid[0, 10].Y);
             // The right arrow mirrors the left one. It starts one scaled tile past gridEgrid[0,
             // 0].X and is pushed right by the same offset, so the two arrows spread apart by equal
             // amounts as Pointerspot rises.
-            Vector2 positionr = new Vector2((float)gridEgrid[0, 0].X + (float)unitWidth * scale + offset[Pointerspot], (float)gridNgrid[0, 10].Y);
+            Vector2 positionr = new Vector2(gridEgrid[0, 0].X + unitWidth * scale + offset[Pointerspot], gridNgrid[0, 10].Y);
             Color[] color = new Color[2];
-            Vector2 centerptr = new Vector2((float)pointerscale * pointer2.Width / 2, (float)pointerscale * pointer2.Height / 2);
+            Vector2 centerptr = new Vector2(pointerscale * pointer2.Width / 2, pointerscale * pointer2.Height / 2);
             color[0] = Color.Gold;
             // color[1] takes the current level's colour, so cnlevel must be at least 1 and no
             // larger than levelcol's length. The lookup happens even when color[1] is never drawn,
@@ -134,8 +134,8 @@ namespace AmassCollapse
             {
                 // Mode 7 rebuilds both positions without the Pointerspot offset, so its arrows
                 // stay put and are always gold, whatever anipoint holds.
-                position = new Vector2((float)gridWgrid[10, 0].X , (float)gridNgrid[0, 10].Y);
-                positionr = new Vector2((float)gridEgrid[0, 0].X + (float)unitWidth * scale, (float)gridNgrid[0, 10].Y);
+                position = new Vector2(gridWgrid[10, 0].X , gridNgrid[0, 10].Y);
+                positionr = new Vector2(gridEgrid[0, 0].X + unitWidth * scale, gridNgrid[0, 10].Y);
                 spriteBatch.Draw(pointer2, position, null, color[0], 0.0f, centerptr, pointerscale, SpriteEffects.None, 0.0f);
                 spriteBatch.Draw(pointer2, positionr, null, color[0], 0.0f, centerptr, pointerscale, SpriteEffects.FlipHorizontally, 0.0f);
             }

@@ -395,7 +395,7 @@ namespace AmassCollapse
             GearRotation2 %= MathHelper.TwoPi;
             // The C# % operator keeps the sign of a negative dividend. This clamp pulls the
             // counter-rotating angle back just below 2π once it reaches zero or less.
-            if (GearRotation2 <= 0) GearRotation2 = (float)6.2657323819399977705489478437602;
+            if (GearRotation2 <= 0) GearRotation2 = 6.2657323819399977705489478437602f;
             return GearRotation;
         }
 

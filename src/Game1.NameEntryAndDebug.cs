@@ -997,7 +997,7 @@ namespace AmassCollapse
 		{
 			// Milliseconds is only the milliseconds part of the elapsed time, so a frame of one
 			// second or more adds less than its full length.
-			float stp = (float)gameTime.ElapsedGameTime.Milliseconds;
+			float stp = gameTime.ElapsedGameTime.Milliseconds;
 
 
 			// Every 750 ms the help piece turns a quarter turn and the match marker moves one cell

@@ -13,7 +13,7 @@ namespace AmassCollapse
     {
         private void ColorChckOrig(int combo, int gridpos, GameTime gameTime)
         {
-            float elapsedTime = (float)gameTime.ElapsedGameTime.Milliseconds;
+            float elapsedTime = gameTime.ElapsedGameTime.Milliseconds;
             bool ColorFound = false;
             bool Found = false;
             // The scan only runs once RingTimer reaches six frames' worth of elapsed time. At 16
@@ -346,7 +346,7 @@ namespace AmassCollapse
             {
                 // Between scans the timer builds up and InChck stays true, so other code knows a
                 // check is still pending.
-                RingTimer = RingTimer + (float)elapsedTime;
+                RingTimer = RingTimer + elapsedTime;
                 InChck = true;
             }
             // Scoring needs at least one counted triple. A pass with no clear leaves colorscrcnt
@@ -380,7 +380,7 @@ namespace AmassCollapse
                     {
                         // The combo timer is only extended after the first link. In easy mode each
                         // triple adds 0.5 s, up to 15 s.
-                        comboTime = comboTime + ((float)colorscrcnt + (float)clearcnt) * 500f;
+                        comboTime = comboTime + (colorscrcnt + clearcnt) * 500f;
                     }
                     if (comboTime > 15000)
                     {
@@ -394,7 +394,7 @@ namespace AmassCollapse
                     score = score + (ulong)combo * (ulong)cnlevel * 20 * ((ulong)colorscrcnt + (ulong)clearcnt);
                     if (combo > 1)
                     {
-                        comboTime = comboTime + ((float)colorscrcnt + (float)clearcnt) * 1000f;
+                        comboTime = comboTime + (colorscrcnt + clearcnt) * 1000f;
                     }
                     if (comboTime > 10000)
                     {

@@ -113,7 +113,7 @@ namespace AmassCollapse
                         // currentTime to be at least twelve frames' worth of elapsed time. At 16
                         // ms a frame that is 192. The second branch fires when the north block
                         // column is not full.
-                        if ((!(this.EWColNew(this.NorthColR)) && (this.cbPosition.Y <= this.gridNgrid[5, 0].Y && this.cbPosition.Y > this.gridNgrid[5, 0].Y - 2 * this.unitHeight) && ((float)gameTime.ElapsedGameTime.Milliseconds * 12) <= this.currentTime) || ((!this.FullCol(this.gridNblck)) && (this.cbPosition.Y <= this.gridNgrid[5, 0].Y && this.cbPosition.Y > this.gridNgrid[5, 0].Y - 2 * this.unitHeight)))
+                        if ((!(this.EWColNew(this.NorthColR)) && (this.cbPosition.Y <= this.gridNgrid[5, 0].Y && this.cbPosition.Y > this.gridNgrid[5, 0].Y - 2 * this.unitHeight) && (gameTime.ElapsedGameTime.Milliseconds * 12) <= this.currentTime) || ((!this.FullCol(this.gridNblck)) && (this.cbPosition.Y <= this.gridNgrid[5, 0].Y && this.cbPosition.Y > this.gridNgrid[5, 0].Y - 2 * this.unitHeight)))
                         {
                             // Loss is deferred while the grid or block is still moving or
                             // dropping, so a settling piece is not judged mid-animation.
@@ -260,7 +260,7 @@ namespace AmassCollapse
                             { 
                                 this.gamemode = 0;
                             }
-                            this.rotate = AmassCollapse.Game1.soundBank.GetCue("menusel");
+                            this.rotate = soundBank.GetCue("menusel");
                             this.rotate.Play(); 
                         }
                         this.HelpElements(gameTime);
@@ -275,7 +275,7 @@ namespace AmassCollapse
                             // About Us leads to the dismissal message, mode 14. That leads to the
                             // trial go page, mode 9, then the trial page or the menu.
                             this.gamemode = 14;
-                            this.rotate = AmassCollapse.Game1.soundBank.GetCue("menusel");
+                            this.rotate = soundBank.GetCue("menusel");
                             this.rotate.Play(); 
                         }
                         break;
@@ -289,13 +289,13 @@ namespace AmassCollapse
                             if (Guide.IsTrialMode)
                             {
                                 this.gamemode = 10;
-                                this.rotate = AmassCollapse.Game1.soundBank.GetCue("menusel");
+                                this.rotate = soundBank.GetCue("menusel");
                                 this.rotate.Play();
                             }
                             else
                             {
                                 this.gamemode = 0;
-                                this.rotate = AmassCollapse.Game1.soundBank.GetCue("menusel");
+                                this.rotate = soundBank.GetCue("menusel");
                                 this.rotate.Play();
                             }
                         }
@@ -360,7 +360,7 @@ namespace AmassCollapse
                         if ((this.gamePad.Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released) || (this.gamePad.Buttons.B == ButtonState.Pressed && this.previousGamePadState.Buttons.B == ButtonState.Released))
                         {
                             this.gamemode = 9;
-                            this.rotate = AmassCollapse.Game1.soundBank.GetCue("menusel");
+                            this.rotate = soundBank.GetCue("menusel");
                             this.rotate.Play();
                         }
                         break;

@@ -219,7 +219,7 @@ namespace AmassCollapse
         int pos = 99;
         string currentletter = " ";
         bool GameLoadRequested = true;
-        Game1.SaveGameData Holddata = new Game1.SaveGameData(5);
+        SaveGameData Holddata = new SaveGameData(5);
 
         //Help Panel Data
         Color[] HPcolor = new Color[8];
