@@ -147,13 +147,13 @@ namespace AmassCollapse
                       // row and an edge column meet. Source column 1 appears only at the four
                       // corners, column 0 on the edges, and column 2 inside. The rotation turns
                       // the one corner or edge cell to face each side.
-                      if (ew == EW  && ns == NS) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                      if (ew == EW  && ns == NS) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == NS) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == 0) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == EW && ns == 0) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == 0)  { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == NS) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ew == EW) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ew == EW) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0)  { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else               { spriteBatch.Draw(background, usedbox, new Rectangle(2 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
 
@@ -195,13 +195,13 @@ namespace AmassCollapse
 
 
 
-                    if (ew == EW  && ns == NS) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                    if (ew == EW  && ns == NS) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == NS) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == 0) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == EW && ns == 0) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == 0)  { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == NS) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ew == EW) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ew == EW) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0)  { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else               { spriteBatch.Draw(background, drawbox, new Rectangle(2 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
 
@@ -286,13 +286,13 @@ namespace AmassCollapse
 
                         // Same corner-then-edge-then-fill order as the other frames. Reordering
                         // these tests would let an edge tile replace a corner.
-                        if (ew == bcontzs1 && ns == bcontzs0) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                        if (ew == bcontzs1 && ns == bcontzs0) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == bcontzs0) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == 0) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == bcontzs1 && ns == 0) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == 0)  { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == bcontzs0) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ew == bcontzs1) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ew == bcontzs1) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0)  { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else               { spriteBatch.Draw(background, usedbox, new Rectangle(2 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
 
@@ -355,13 +355,13 @@ namespace AmassCollapse
 
 
 
-                    if (ew == TitleBoxEW && ns == TitleBoxNS) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                    if (ew == TitleBoxEW && ns == TitleBoxNS) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == TitleBoxNS) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == 0) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == TitleBoxEW && ns == 0) { spriteBatch.Draw(background, drawbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == 0) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == TitleBoxNS) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ew == TitleBoxEW) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ew == TitleBoxEW) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0) { spriteBatch.Draw(background, drawbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else { spriteBatch.Draw(background, drawbox, new Rectangle(2 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
 

@@ -56,7 +56,7 @@ namespace AmassCollapse
                     // turn about unitCenter, so each stays in its own cell.
                     if (col == MAX_COLS && row == MAX_ROWS)
                     {
-                        spriteBatch.Draw(background, unitPos, new Rectangle(unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(background, unitPos, new Rectangle(unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0);
                     }
                     else
                         if (col == 0 && row == MAX_ROWS)
@@ -86,7 +86,7 @@ namespace AmassCollapse
                                         else
                                             if (col == MAX_COLS)
                                             {
-                                                spriteBatch.Draw(background, unitPos, new Rectangle(0, 0, unitWidthRaw, unitHeightRaw), color, (float)Math.PI, unitCenter, scale, SpriteEffects.None, 0);
+                                                spriteBatch.Draw(background, unitPos, new Rectangle(0, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0);
                                             }
                                             else
                                                 if (col == 0)
@@ -230,7 +230,7 @@ namespace AmassCollapse
             Vector2 bigCenter = unitPos;
             // Rotation is matched to the nearest quarter turn within pi/10 (about 18 degrees)
             // either way, so small float drift from repeated PiOver2 steps still selects a layout.
-            float epsilon = ((float)Math.PI / 10f);
+            float epsilon = (MathHelper.Pi / 10f);
 
             // Every slot is reset to an empty rectangle first, so slots a shape does not use read
             // as zero-size and no bounds from an earlier piece linger.

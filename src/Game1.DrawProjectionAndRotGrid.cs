@@ -47,7 +47,7 @@ namespace AmassCollapse
                         Position.Y = ProjPos.Y - unitHeight;
                     }
                 }
-                else if (rotation == (float)Math.PI / 2)
+                else if (rotation == MathHelper.PiOver2)
                 {
                     // A quarter turn lays the rows along Y, so the second row sits to the right at
                     // ProjPos.X + unitHeight.
@@ -63,7 +63,7 @@ namespace AmassCollapse
                     }
                 }
 
-                else if (rotation == (float)Math.PI)
+                else if (rotation == MathHelper.Pi)
                 {
                     // A half turn runs the slots right to left and puts the second row below
                     // instead of above.
@@ -80,7 +80,7 @@ namespace AmassCollapse
                     }
                 }
 
-                else if (rotation == (float)Math.PI / 2 * 3 || rotation == -(float)Math.PI / 2)
+                else if (rotation == MathHelper.PiOver2 * 3 || rotation == -MathHelper.PiOver2)
                 {
                     if (i <= 3)
                     {

@@ -1028,7 +1028,7 @@ namespace AmassCollapse
 
 
 				// Adding pi/2 and wrapping at 2*pi keeps the angle within one full turn.
-				HProtation = HProtation + ((float)Math.PI / 2);
+				HProtation = HProtation + MathHelper.PiOver2;
 
 				HProtation = HProtation % MathHelper.TwoPi;
 
