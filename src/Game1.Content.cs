@@ -174,20 +174,20 @@ namespace AmassCollapse
         public string ScoreBoardg3(GamePadState gp)
         {
             string text = "Right";
-            int imer = 0;
+            int timer = 0;
             // CallRotTime is in milliseconds and is truncated to whole seconds; for example, 9500
             // shows as "09 sec".
-            imer = ((int)CallRotTime / 1000);
+            timer = ((int)CallRotTime / 1000);
 
-            if (imer >= 10)
+            if (timer >= 10)
             {
-                text = "" + "Auto-Roll : " + imer + " sec";
+                text = "" + "Auto-Roll : " + timer + " sec";
             }
-            else if (imer < 10 && imer > 0)
+            else if (timer < 10 && timer > 0)
             {
-                text = "" + "Auto-Roll : " + "0" + imer + " sec";
+                text = "" + "Auto-Roll : " + "0" + timer + " sec";
             }
-            else if (imer <= 0)
+            else if (timer <= 0)
             {
                 text = "" + "Auto-Roll : " + "00" + " sec";
             }
@@ -201,7 +201,7 @@ namespace AmassCollapse
         {
             return "x" + combo;
         }
-        public string ComboTBoar(GamePadState gp)
+        public string ComboTimeBoard(GamePadState gp)
         {
             // The cast truncates; for example, 4.9 shows as 4.
             int timer = (int)comboTime;

@@ -17,7 +17,7 @@ namespace AmassCollapse
         {
             //Projection Location Decide
             float ProjRotTemp = 0.0f;
-            // Passing -1 makes projectionoffest use its two-unit fallback branch.
+            // Passing -1 makes projectionoffset use its two-unit fallback branch.
             if (optionproj)
                 ProjRotTemp = cbRotation;
             else

@@ -307,10 +307,10 @@ namespace AmassCollapse
             {
                 // If not, create default high scores.
                 container.Dispose();
-                // The container is closed first so none is open while InitSaveDate runs, since
+                // The container is closed first so none is open while InitSaveData runs, since
                 // that can call SaveHighScores.
-                InitSaveDate();
-                // In trial mode or with saving off, InitSaveDate writes no file and hands the
+                InitSaveData();
+                // In trial mode or with saving off, InitSaveData writes no file and hands the
                 // defaults to LHighScores, so those are returned as they stand.
                 if (!File.Exists(filePath))
                     return Holddata;
@@ -349,7 +349,7 @@ namespace AmassCollapse
         /// Initialize highScore data to save at first time of game play
         /// </summary>
 
-        private void InitSaveDate()
+        private void InitSaveData()
         {
             // Five entries per level, matching the size the rest of the high score code is built
             // around.
@@ -457,19 +457,19 @@ namespace AmassCollapse
             /// All six arrays get the same length, so one index addresses the same rank in every
             /// table.
             /// </summary>
-            public SaveGameData(int maximun)
+            public SaveGameData(int maximum)
             {
-                EName = new string[maximun];
-                EScore = new ulong[maximun];
-                NName = new string[maximun];
-                NScore = new ulong[maximun];
-                HName = new string[maximun];
-                HScore = new ulong[maximun];
+                EName = new string[maximum];
+                EScore = new ulong[maximum];
+                NName = new string[maximum];
+                NScore = new ulong[maximum];
+                HName = new string[maximum];
+                HScore = new ulong[maximum];
 
                 Easymode = false; 
                 Hardmode = false;
                 ProjectOn = false;
-                Maxnumber = maximun;
+                Maxnumber = maximum;
             }
         }
     }

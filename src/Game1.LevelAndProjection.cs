@@ -304,7 +304,7 @@ namespace AmassCollapse
         /// is matched to 0, π/2 or π within about 0.314 rad. Any other angle, including 3π/2 and
         /// the -1 passed when the preview is off, uses the two-unit case.
         /// </summary>
-        private Vector2 projectionoffest(Vector2 projection, float rotation, float offset)
+        private Vector2 projectionoffset(Vector2 projection, float rotation, float offset)
         {
             float angle = 0.314159f;
             Vector2 out1 = new Vector2(cbPosition.X, 0);
@@ -638,7 +638,7 @@ namespace AmassCollapse
                                 FinalY = blkoffset[i];
                             }
                         }
-                        ProjPos = projectionoffest(ProjPos1, cbRotation, FinalY);
+                        ProjPos = projectionoffset(ProjPos1, cbRotation, FinalY);
                     }
                 }
             }

@@ -195,7 +195,7 @@ namespace AmassCollapse
                     {
                         GameLoadRequested = false;
                         NoSaveData = true;
-                        InitSaveDate();
+                        InitSaveData();
                         gamemode = 0;
                         GamerSignedIn = false;
                     }
@@ -208,7 +208,7 @@ namespace AmassCollapse
                     if (!Guide.IsTrialMode)
                         LHighScores(LoadHighScores(filepathname));
                     else
-                        InitSaveDate();
+                        InitSaveData();
                     GameLoadRequested = false;
                     gamemode = 0;
                     GamerSignedIn = false;

@@ -855,7 +855,7 @@ namespace AmassCollapse
             spriteBatch.End();
         }
         
-        private void DrawFontsFullOrignal(GameTime gameTime)
+        private void DrawFontsFullOriginal(GameTime gameTime)
         {
             string display1 = "";
             Vector2 displaypos = new Vector2(130, 75);

@@ -132,7 +132,7 @@ namespace AmassCollapse
         int bcontz1 = 0;
         int bcontz2 = 0;
         int bcontz3 = 0;
-        bool[] IsRowEmtpy = new bool[12];
+        bool[] IsRowEmpty = new bool[12];
         int levelz0 = 1;
         int levelz1 = 1;
         int levelz2 = 1;
