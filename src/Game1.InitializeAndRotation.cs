@@ -569,8 +569,7 @@ namespace AmassCollapse
         {
             // Milliseconds drops whole seconds, so frames longer than a second advance the timers
             // by less than their real length.
-            float centergridfall = gameTime.ElapsedGameTime.Milliseconds;
-            float rotateguide = centergridfall;
+            float elapsed = gameTime.ElapsedGameTime.Milliseconds;
             float fallspeed = 15;
             int currentmove = 0;
 
@@ -601,7 +600,7 @@ namespace AmassCollapse
                         if (InChck == false) this.PlayFall();
                         FalcurTime = 0;
                     }
-                    else FalcurTime += centergridfall;
+                    else FalcurTime += elapsed;
 
                     // Colours are scanned only after the fall has settled. A new piece is spawned
                     // only once the scan finishes and no new turn or fall has started.
@@ -642,7 +641,7 @@ namespace AmassCollapse
                 moveright = true;
                 // RotateTime is compared against this frame's length, so the animation advances at
                 // most one 2° step per frame, once at least one frame has passed.
-                if (RotateTime >= rotateguide)
+                if (RotateTime >= elapsed)
                 {
                     gridstil = false;
                     grrotation = rotatestopper[rotateselector];
@@ -761,14 +760,14 @@ namespace AmassCollapse
                 // Step 45 triggers the swap, and the increment after it reaches 46, which wraps to
                 // 0 for the next turn.
                 if (rotateselector == 46) rotateselector = 0;
-                RotateTime += rotateguide;
+                RotateTime += elapsed;
             }
             else if ((gamePad.Buttons.LeftStick == ButtonState.Pressed && previousGamePadState.Buttons.LeftStick == ButtonState.Released && debugon == true)|| moveleft == true)
             {
                 if (!gridmove) { drop = false; RotateTime = 0; grrotation = 0; }
                 gridmove = true;
                 moveleft = true;
-                if (RotateTime >= rotateguide)
+                if (RotateTime >= elapsed)
                 {
                     gridstil = false;
                     // The left turn uses the same step table with the sign flipped, so the drawn
@@ -879,7 +878,7 @@ namespace AmassCollapse
                     RotateTime = 0;
                 }
                 if (rotateselector == 46) rotateselector = 0;
-                RotateTime += rotateguide;
+                RotateTime += elapsed;
             }
             // While idle, the last angle is returned unchanged. After a full turn it stays at ±π/2
             // until the next turn resets it to 0.

@@ -19,8 +19,7 @@ namespace AmassCollapse
         /// </summary>
         private void LevelSet(int gridpos)
         {
-            int setlevel = gridpos;
-            switch (setlevel)
+            switch (gridpos)
             {
                 case 0:
                     if (bcontz0 >= 150)
