@@ -113,7 +113,7 @@ namespace AmassCollapse
             return "Score: " + score;
         }
 
-        public string ScoreBoardg0(GamePadState gp)
+        public string LevelBoard(GamePadState gp)
         {
             // A gridpos outside 0..3 shows "Void".
             string gridchange = "Void";
@@ -139,7 +139,7 @@ namespace AmassCollapse
         /// and single digits are zero-padded; for example, 7 shows as "07". A gridpos outside 0..3
         /// counts as 0.
         /// </summary>
-        public string ScoreBoardg2(GamePadState gp)
+        public string ComboRollBoard(GamePadState gp)
         {
             int gridchange = 0;
             switch (gridpos)
@@ -171,7 +171,7 @@ namespace AmassCollapse
                 return "Combo-Roll: " + gridchange + " Hits";
             }
         }
-        public string ScoreBoardg3(GamePadState gp)
+        public string AutoRollBoard(GamePadState gp)
         {
             string text = "Right";
             int timer = 0;
@@ -193,7 +193,7 @@ namespace AmassCollapse
             }
             return text;
         }
-        public string ScoreBoardg4(GamePadState gp)
+        public string NextBoard(GamePadState gp)
         {
             return "" + "Next:";
         }

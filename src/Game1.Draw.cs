@@ -216,15 +216,15 @@ namespace AmassCollapse
                     spriteBatch.Draw(background, new Rectangle(WindowSizeWidth - 126 - (int)(1.3f * scale), unitHeight - 4, (int)(unitWidth * 3.25f), (int)(unitHeight * 3.75f)), Color.White);
                 //Level Board
                 if (optiongrid)
-                    spriteBatch.DrawString(spriteFont, ScoreBoardg0(gp), new Vector2(unitWidth / 2 + 3, unitHeight / 2), Color.White, 0.0f, new Vector2(0, 0), 1.12f, 0, 0.1f);
+                    spriteBatch.DrawString(spriteFont, LevelBoard(gp), new Vector2(unitWidth / 2 + 3, unitHeight / 2), Color.White, 0.0f, new Vector2(0, 0), 1.12f, 0, 0.1f);
                 else
                     spriteBatch.DrawString(spriteFont, ScoreBoard(gp), new Vector2(unitWidth / 2 - 10, unitHeight / 2 + 1), Color.White, 0.0f, new Vector2(0, 0), 1.12f, 0, 0.1f);
                 //Score Board
                 if (optionhold == false)
                     if (optiongrid)
-                        spriteBatch.DrawString(spriteFont, ScoreBoardg2(gp), new Vector2(100 * ((float)unitWidth / (float)(40)) + unitWidth / 2 * ((float)unitWidth / (float)(40)), 0.75f * (float)(WindowSizeHeight - 10 * unitHeight) + unitHeight / 2 * ((float)unitWidth / (float)(40)) - 1), Color.White, 0.0f, new Vector2(0, 0), 0.6f, 0, 0.1f);
+                        spriteBatch.DrawString(spriteFont, ComboRollBoard(gp), new Vector2(100 * ((float)unitWidth / (float)(40)) + unitWidth / 2 * ((float)unitWidth / (float)(40)), 0.75f * (float)(WindowSizeHeight - 10 * unitHeight) + unitHeight / 2 * ((float)unitWidth / (float)(40)) - 1), Color.White, 0.0f, new Vector2(0, 0), 0.6f, 0, 0.1f);
                 if (optiongrid)
-                    spriteBatch.DrawString(spriteFont, ScoreBoardg3(gp), new Vector2(100 * ((float)unitWidth / (float)(40)) + unitWidth / 2 * ((float)unitWidth / (float)(40)), (float)(WindowSizeHeight - 10 * unitHeight) - unitHeight + unitHeight / 2 * ((float)unitWidth / (float)(40)) - 2.5f), Color.White, 0.0f, new Vector2(0, 0), 0.6f, 0, 0.1f);
+                    spriteBatch.DrawString(spriteFont, AutoRollBoard(gp), new Vector2(100 * ((float)unitWidth / (float)(40)) + unitWidth / 2 * ((float)unitWidth / (float)(40)), (float)(WindowSizeHeight - 10 * unitHeight) - unitHeight + unitHeight / 2 * ((float)unitWidth / (float)(40)) - 2.5f), Color.White, 0.0f, new Vector2(0, 0), 0.6f, 0, 0.1f);
 
             }
 

@@ -248,8 +248,8 @@ namespace AmassCollapse
             // it back by 20 pixels to (236, 124).
             viewPort = new Vector2(1280*holder, 720*holder);
 
-            const int bcontzs0 = 8;
-            const int bcontzs1 = 28;
+            const int HelpBoxNS = 8;
+            const int HelpBoxEW = 28;
 
             Vector2 usedbox = new Vector2(0, 0);
             Vector2 drawbox = new Vector2(viewPort.X - 20, viewPort.Y - 20);
@@ -269,12 +269,12 @@ namespace AmassCollapse
             { 
 
 
-            // Inclusive bounds: bcontzs0 counts rows and bcontzs1 counts columns, so the constants
+            // Inclusive bounds: HelpBoxNS counts rows and HelpBoxEW counts columns, so the constants
             // are one less than the tile counts.
-            for (int ns = 0; ns <= bcontzs0; ns++)
+            for (int ns = 0; ns <= HelpBoxNS; ns++)
             {
                 
-            for (int ew = 0; ew <= bcontzs1; ew++)
+            for (int ew = 0; ew <= HelpBoxEW; ew++)
             {
 
 
@@ -286,13 +286,13 @@ namespace AmassCollapse
 
                         // Same corner-then-edge-then-fill order as the other frames. Reordering
                         // these tests would let an edge tile replace a corner.
-                        if (ew == bcontzs1 && ns == bcontzs0) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ew == 0 && ns == bcontzs0) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
+                        if (ew == HelpBoxEW && ns == HelpBoxNS) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ew == 0 && ns == HelpBoxNS) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0 && ns == 0) { spriteBatch.Draw(background,  usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ew == bcontzs1 && ns == 0) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ew == HelpBoxEW && ns == 0) { spriteBatch.Draw(background, usedbox, new Rectangle(1 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ns == 0)  { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ns == bcontzs0) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
-                    else if (ew == bcontzs1) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ns == HelpBoxNS) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
+                    else if (ew == HelpBoxEW) { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, MathHelper.Pi, unitCenter, scale, SpriteEffects.None, 0); }
                     else if (ew == 0)  { spriteBatch.Draw(background, usedbox, new Rectangle(0 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, 0f, unitCenter, scale, SpriteEffects.None, 0); }
                     else               { spriteBatch.Draw(background, usedbox, new Rectangle(2 * unitWidthRaw, 0, unitWidthRaw, unitHeightRaw), color, -MathHelper.PiOver2, unitCenter, scale, SpriteEffects.None, 0); }
 

@@ -273,27 +273,27 @@ namespace AmassCollapse
         private void DrawHelpFonts(GameTime gameTime)
         {
             string text;
-            Vector2 stringLength = new Vector2(gridNgrid[3,1].X, gridNgrid[3, 1].Y-10);
-            Vector2 And = new Vector2(gridNgrid[3, 5].X, gridNgrid[3, 5].Y);
-            Vector2 or = new Vector2(centrgrid[3, 8].X, centrgrid[3, 8].Y);
-            Vector2 Orthr = new Vector2(centrgrid[2, 0].X - (unitWidth / 2f), centrgrid[2, 0].Y);            
-            Vector2 or2Pos = new Vector2(Orthr.X - (unitWidth / 2f), centrgrid[3, 1].Y);
-            Vector2 pwrPos = new Vector2(gridWgrid[0, 2].X, gridWgrid[1, 2].Y);
-            Vector2 popPos = new Vector2(gridWgrid[0, 3].X, gridWgrid[1, 3].Y);
-            Vector2 pffPos = new Vector2(gridWgrid[0, 4].X, gridWgrid[1, 4].Y);
-            Vector2 powPos = new Vector2(gridWgrid[0, 5].X, gridWgrid[1, 5].Y);
-            Vector2 norof = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 2].Y);
-            Vector2 normal = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 3].Y);
-            Vector2 norpl = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 4].Y);
-            Vector2 noroff = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 5].Y);
-            Vector2 noroffnot = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 6].Y);
-            Vector2 noroffwild = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 7].Y);
-            Vector2 powPosEZ = new Vector2(gridEgrid[1, 2].X, gridEgrid[1, 2].Y - 5);
-            Vector2 powPosNM = new Vector2(gridEgrid[1, 4].X, gridEgrid[1, 4].Y - 5);
-            Vector2 powPosHD = new Vector2(gridEgrid[1, 6].X, gridEgrid[1, 6].Y - 5);
-            Vector2 powDiff = new Vector2(gridEgrid[1, 1].X, gridEgrid[1, 1].Y - 5);
-            Vector2 Orthr2 = new Vector2(gridEgrid[2, 0].X+(unitWidth/2f), gridNgrid[0, 9].Y);
-            Vector2 or3Pos = new Vector2(gridEgrid[2, 0].X + (unitWidth / 2f), gridNgrid[0, 10].Y);
+            Vector2 RotatePos = new Vector2(gridNgrid[3,1].X, gridNgrid[3, 1].Y-10);
+            Vector2 ShiftPos = new Vector2(gridNgrid[3, 5].X, gridNgrid[3, 5].Y);
+            Vector2 DropPos = new Vector2(centrgrid[3, 8].X, centrgrid[3, 8].Y);
+            Vector2 HitsPos = new Vector2(centrgrid[2, 0].X - (unitWidth / 2f), centrgrid[2, 0].Y);            
+            Vector2 CountPos = new Vector2(HitsPos.X - (unitWidth / 2f), centrgrid[3, 1].Y);
+            Vector2 DifficultyPos = new Vector2(gridWgrid[0, 2].X, gridWgrid[1, 2].Y);
+            Vector2 LevelPos = new Vector2(gridWgrid[0, 3].X, gridWgrid[1, 3].Y);
+            Vector2 ColorsPos = new Vector2(gridWgrid[0, 4].X, gridWgrid[1, 4].Y);
+            Vector2 ManagePos = new Vector2(gridWgrid[0, 5].X, gridWgrid[1, 5].Y);
+            Vector2 ComboBarPos = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 2].Y);
+            Vector2 RotateGridPos = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 3].Y);
+            Vector2 IncreasePos = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 4].Y);
+            Vector2 EasyPerPos = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 5].Y);
+            Vector2 NormalPerPos = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 6].Y);
+            Vector2 HardPerPos = new Vector2(gridEgrid[3, 0].X, gridNgrid[3, 7].Y);
+            Vector2 EasyPos = new Vector2(gridEgrid[1, 2].X, gridEgrid[1, 2].Y - 5);
+            Vector2 NormalPos = new Vector2(gridEgrid[1, 4].X, gridEgrid[1, 4].Y - 5);
+            Vector2 HardPos = new Vector2(gridEgrid[1, 6].X, gridEgrid[1, 6].Y - 5);
+            Vector2 BlockColorsPos = new Vector2(gridEgrid[1, 1].X, gridEgrid[1, 1].Y - 5);
+            Vector2 DirectionPos = new Vector2(gridEgrid[2, 0].X+(unitWidth/2f), gridNgrid[0, 9].Y);
+            Vector2 NextRotatePos = new Vector2(gridEgrid[2, 0].X + (unitWidth / 2f), gridNgrid[0, 10].Y);
 
             Vector2 WildPos = new Vector2(gridNgrid[2, 7].X, gridNgrid[5, 8].Y);
 
@@ -304,15 +304,15 @@ namespace AmassCollapse
 
                 text = "Rotate";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, stringLength, Color.White);
+                spriteBatch.DrawString(titleFont, text, RotatePos, Color.White);
 
                 text = "Shift";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, And, Color.White);
+                spriteBatch.DrawString(titleFont, text, ShiftPos, Color.White);
 
                 text = "Drop";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, or, Color.White);
+                spriteBatch.DrawString(titleFont, text, DropPos, Color.White);
 
                 text = "Wild Card";
                 TitleSafeRegion2(text, spriteFont);
@@ -320,76 +320,76 @@ namespace AmassCollapse
 
                 text = "3 & Up Hits";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, Orthr, Color.White);
+                spriteBatch.DrawString(titleFont, text, HitsPos, Color.White);
 
                 text = "Accrues Count";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, or2Pos, Color.White);
+                spriteBatch.DrawString(titleFont, text, CountPos, Color.White);
 
                 text = "Difficulty:";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, pwrPos, Color.White);
+                spriteBatch.DrawString(titleFont, text, DifficultyPos, Color.White);
 
                 text = "Higher the level";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, popPos, Color.White);
+                spriteBatch.DrawString(titleFont, text, LevelPos, Color.White);
 
                 text = "the more colors";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, pffPos, Color.White);
+                spriteBatch.DrawString(titleFont, text, ColorsPos, Color.White);
 
                 text = "to manage.";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, powPos, Color.White);
+                spriteBatch.DrawString(titleFont, text, ManagePos, Color.White);
 
                 text = "Combo Bar:";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, norof, Color.White);
+                spriteBatch.DrawString(titleFont, text, ComboBarPos, Color.White);
 
                 text = "Rotate grid";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, normal, Color.White);
+                spriteBatch.DrawString(titleFont, text, RotateGridPos, Color.White);
 
                 text = "to increase";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, norpl, Color.White);
+                spriteBatch.DrawString(titleFont, text, IncreasePos, Color.White);
 
                 text = "Easy  - x1 per";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, noroff, Color.White);
+                spriteBatch.DrawString(titleFont, text, EasyPerPos, Color.White);
 
                 text = "Normal- x2 per";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, noroffnot, Color.White);
+                spriteBatch.DrawString(titleFont, text, NormalPerPos, Color.White);
 
                 text = "Hard  - x2 per";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, noroffwild, Color.White);
+                spriteBatch.DrawString(titleFont, text, HardPerPos, Color.White);
 
                 text = "Easy:";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, powPosEZ, Color.White);
+                spriteBatch.DrawString(titleFont, text, EasyPos, Color.White);
 
                 text = "Normal:";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, powPosNM, Color.White);
+                spriteBatch.DrawString(titleFont, text, NormalPos, Color.White);
 
                 text = "Hard:";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, powPosHD, Color.White);
+                spriteBatch.DrawString(titleFont, text, HardPos, Color.White);
 
 
                 text = "Block Colors:";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, powDiff, Color.White);
+                spriteBatch.DrawString(titleFont, text, BlockColorsPos, Color.White);
 
                 text = "Direction of"; 
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, Orthr2, Color.White);
+                spriteBatch.DrawString(titleFont, text, DirectionPos, Color.White);
 
                 text = "Next Rotate";
                 TitleSafeRegion2(text, spriteFont);
-                spriteBatch.DrawString(titleFont, text, or3Pos, Color.White);
+                spriteBatch.DrawString(titleFont, text, NextRotatePos, Color.White);
             
                 spriteBatch.End();
         }

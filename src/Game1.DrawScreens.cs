@@ -410,48 +410,48 @@ namespace AmassCollapse
 
             GamePad.GetState(PlayerIndex.One);
 
-            // Index 0 is the normal white label and index 1 is the red highlight. The numN
-            // variables select between them, so only values 0 and 1 are valid indices.
+            // Index 0 is the normal white label and index 1 is the red highlight. The four
+            // row colour indices below select between them, so only 0 and 1 are valid.
             Color[] labelcolor = new Color[2];
-            int num0 = 0;
-            int num1 = 1;
-            int num2 = 0;
-            int num3 = 0;
+            int ResumeColor = 0;
+            int MenuColor = 1;
+            int SFXColor = 0;
+            int BGMColor = 0;
             float scale1 = 0.2f;
 
             labelcolor[0] = Color.White;
             labelcolor[1] = Color.Red;
 
             // selector maps to the highlighted row: 0 is Resume Game, 1 is SFX, 2 is BGM, and any
-            // other value falls through to Menu. Each numN picks an index into labelcolor, where 1
+            // other value falls through to Menu. Each row's index picks from labelcolor, where 1
             // is red and 0 is white.
             if (selector == 0)
             {
-                num0 = 1;
-                num1 = 0;
-                num2 = 0;
-                num3 = 0;
+                ResumeColor = 1;
+                MenuColor = 0;
+                SFXColor = 0;
+                BGMColor = 0;
             }
             else if (selector == 1)
             {
-                num0 = 0;
-                num1 = 0;
-                num2 = 1;
-                num3 = 0;
+                ResumeColor = 0;
+                MenuColor = 0;
+                SFXColor = 1;
+                BGMColor = 0;
             }
             else if (selector == 2)
             {
-                num0 = 0;
-                num1 = 0;
-                num2 = 0;
-                num3 = 1;
+                ResumeColor = 0;
+                MenuColor = 0;
+                SFXColor = 0;
+                BGMColor = 1;
             }
             else
             {
-                num0 = 0;
-                num1 = 1;
-                num2 = 0;
-                num3 = 0;
+                ResumeColor = 0;
+                MenuColor = 1;
+                SFXColor = 0;
+                BGMColor = 0;
             }
 
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState);
@@ -459,21 +459,21 @@ namespace AmassCollapse
             // ゲームに戻る
             str = "Resume Game";
             TitleSafeRegion2(str, spriteFont);
-            spriteBatch.DrawString(titleFont, str, strvector1, labelcolor[num0]);
+            spriteBatch.DrawString(titleFont, str, strvector1, labelcolor[ResumeColor]);
 
             // SFX
             str = "SFX";
             TitleSafeRegion2(str, spriteFont);
-            spriteBatch.DrawString(titleFont, str, strvector2, labelcolor[num2]);
+            spriteBatch.DrawString(titleFont, str, strvector2, labelcolor[SFXColor]);
 
             str = "BGM";
             TitleSafeRegion2(str, spriteFont);
-            spriteBatch.DrawString(titleFont, str, strvector3, labelcolor[num3]);
+            spriteBatch.DrawString(titleFont, str, strvector3, labelcolor[BGMColor]);
 
             // 戻る
             str = "Menu";
             TitleSafeRegion2(str, spriteFont);
-            spriteBatch.DrawString(titleFont, str, strvector4, labelcolor[num1]);
+            spriteBatch.DrawString(titleFont, str, strvector4, labelcolor[MenuColor]);
 
             // The <= bound draws SFXSelect + 1 blocks, so a level of 0 still shows one block and a
             // level of 3 shows four. A negative level draws none.

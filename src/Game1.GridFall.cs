@@ -40,20 +40,20 @@ namespace AmassCollapse
         /// </summary>
         private void Infection(bool Diffmode, int Vcount)
         {
-            int infection = 1;
-            int block = 1;
+            int x = 1;
+            int y = 1;
             for (int i = 0; i <= Vcount - 1; i++)
             {
 
                 // Random.Next has an exclusive upper bound, so both indices fall in 1..9. Column
                 // 10 and center rows 0, 10 and 11 are never flipped.
-                infection = rand.Next(1, 10);
-                block = rand.Next(1, 10);
+                x = rand.Next(1, 10);
+                y = rand.Next(1, 10);
 
-                if (centerfull[infection, block] == true)
-                    centerfull[infection, block] = false;
-                else if (centerfull[infection, block] == false)
-                    centerfull[infection, block] = true;
+                if (centerfull[x, y] == true)
+                    centerfull[x, y] = false;
+                else if (centerfull[x, y] == false)
+                    centerfull[x, y] = true;
             }
             // Reads the cnlevel field, not a parameter. From level 10 on, the side grid is flipped
             // as well.
@@ -62,13 +62,13 @@ namespace AmassCollapse
                 // Runs (Vcount - 1) / 4 + 1 times; for example, Vcount 20 gives 4 + 1 = 5 flips.
                 for (int i = 0; i <= ((Vcount - 1)/4); i++)
                 {
-                    infection = rand.Next(1, 10);
+                    x = rand.Next(1, 10);
                     // Gives rows 9 or 10 only, the lower rows of the side grid.
-                    block = rand.Next(9, 11);
-                    if (gridNfull[infection, block] == true)
-                        gridNfull[infection, block] = false;
-                    else if (gridNfull[infection, block] == false)
-                        gridNfull[infection, block] = true;
+                    y = rand.Next(9, 11);
+                    if (gridNfull[x, y] == true)
+                        gridNfull[x, y] = false;
+                    else if (gridNfull[x, y] == false)
+                        gridNfull[x, y] = true;
                 }
             }
         }
@@ -371,7 +371,7 @@ namespace AmassCollapse
             bool suflag = false;
 
             // Pass 0 tests the center and ghost cells, and pass 1 tests the side-grid cells.
-            for (int asa = 0; asa <= 1; asa++)
+            for (int pass = 0; pass <= 1; pass++)
             {
                 for (int fy = 11; fy >= 0; fy--)
                 {
@@ -379,7 +379,7 @@ namespace AmassCollapse
                     {
                         for (int ix = 0; ix <= 7; ix++)
                         {
-                            if (asa == 0)
+                            if (pass == 0)
                             {
                                 if (actpiece[ix].Intersects(centrblck[fx, fy]) || actpiece[ix].Intersects(ghostblck[fx, fy]))
                                 {
@@ -387,7 +387,7 @@ namespace AmassCollapse
                                     pchitx[ix] = centrblck[fx, fy].X;
                                 }
                             }
-                            else if (asa == 1)
+                            else if (pass == 1)
                             {
                                 if (actpiece[ix].Intersects(gridNblck[fx, fy]))
                                 {
@@ -403,14 +403,14 @@ namespace AmassCollapse
 
             if (checktype == 1)
             {
-                for (int asa = 0; asa <= 1; asa++)
+                for (int fy = 0; fy <= 1; fy++)
                 {
                     for (int fx = 0; fx <= 11; fx++)
                     {
                         for (int ix = 0; ix <= 7; ix++)
                         {
 
-                            if (actpiece[ix].Intersects(gridNblck[fx, asa]))
+                            if (actpiece[ix].Intersects(gridNblck[fx, fy]))
                             {
 
                                 flag = true;

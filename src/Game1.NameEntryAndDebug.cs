@@ -997,7 +997,7 @@ namespace AmassCollapse
 		{
 			// Milliseconds is only the milliseconds part of the elapsed time, so a frame of one
 			// second or more adds less than its full length.
-			float stp = gameTime.ElapsedGameTime.Milliseconds;
+			float elapsed = gameTime.ElapsedGameTime.Milliseconds;
 
 
 			// Every 750 ms the help piece turns a quarter turn and the match marker moves one cell
@@ -1050,7 +1050,7 @@ namespace AmassCollapse
 			else
 			{
 
-				HPTimer += stp;
+				HPTimer += elapsed;
 			}
 
 			//Position for the desirable match
@@ -1081,7 +1081,7 @@ namespace AmassCollapse
 			}
 
 
-			HPTimerD += stp;
+			HPTimerD += elapsed;
 
 		}
 

@@ -827,16 +827,16 @@ namespace AmassCollapse
             display1 = ScoreBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(spriteFont, display1, displaypos, Color.WhiteSmoke);
-            display1 = ScoreBoardg0(gps);
+            display1 = LevelBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(titleFont, display1, new Vector2(displaypos.X, displaypos.Y + 30), Color.WhiteSmoke);
-            display1 = ScoreBoardg2(gps);
+            display1 = ComboRollBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(titleFont, display1, new Vector2(displaypos.X, displaypos.Y + 60), Color.WhiteSmoke);
-            display1 = ScoreBoardg3(gps);
+            display1 = AutoRollBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(titleFont, display1, new Vector2(displaypos.X, displaypos.Y + 90), Color.WhiteSmoke);
-            display1 = ScoreBoardg4(gps);
+            display1 = NextBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             // This line has a fixed Y of 240 and does not use the offset from displaypos.
             spriteBatch.DrawString(titleFont, display1, new Vector2(displaypos.X, 240), Color.WhiteSmoke);
@@ -865,18 +865,18 @@ namespace AmassCollapse
             display1 = ScoreBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(spriteFont, display1, displaypos, Color.WhiteSmoke);
-            display1 = ScoreBoardg0(gps);
+            display1 = LevelBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(spriteFont, display1, new Vector2(displaypos.X, displaypos.Y + 24), Color.WhiteSmoke);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(spriteFont, display1, new Vector2(displaypos.X, displaypos.Y + 48), Color.WhiteSmoke);
-            display1 = ScoreBoardg2(gps);
+            display1 = ComboRollBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(spriteFont, display1, new Vector2(displaypos.X, displaypos.Y + 72), Color.WhiteSmoke);
-            display1 = ScoreBoardg3(gps);
+            display1 = AutoRollBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(spriteFont, display1, new Vector2(displaypos.X, displaypos.Y + 96), Color.WhiteSmoke);
-            display1 = ScoreBoardg4(gps);
+            display1 = NextBoard(gps);
             TitleSafeRegion2(display1, spriteFont);
             spriteBatch.DrawString(spriteFont, display1, new Vector2(displaypos.X, 240), Color.WhiteSmoke);
             if (combo > 1)

@@ -438,8 +438,8 @@ namespace AmassCollapse
         /// </summary>
         private void animationtimer(GameTime gameTime)
         {
-            float b = gameTime.ElapsedGameTime.Milliseconds;
-            float a = 800;
+            float elapsed = gameTime.ElapsedGameTime.Milliseconds;
+            float stepTime = 800;
 
 
             // Row 6 is checked in columns 1 to 10. A block in the north grid gives a 300 ms step
@@ -448,7 +448,7 @@ namespace AmassCollapse
             {
                 if (gridNblck[i, 6].Intersects(gridNgrid[i, 6]) == true)
                 {
-                    a = 300;
+                    stepTime = 300;
                     // Setting i past the bound ends the loop at the first hit, so the north grid
                     // takes priority over the center grid for that column.
                     i = 20;
@@ -456,11 +456,11 @@ namespace AmassCollapse
 
                 else if (centrblck[i, 6].Intersects(centrgrid[i, 6]) == true)
                 {
-                    a = 500;
+                    stepTime = 500;
                     i = 20;
                 }
             }
-            if (aniTimer >= a)
+            if (aniTimer >= stepTime)
             {
                 anipoint++;
                 // anipoint cycles 0,1 and Pointerspot cycles 0,1,2.
@@ -471,7 +471,7 @@ namespace AmassCollapse
             }
             else
             {
-                aniTimer = aniTimer + b;
+                aniTimer = aniTimer + elapsed;
             }
 
 
@@ -572,13 +572,13 @@ namespace AmassCollapse
         private void locanimationtimer(GameTime gameTime)
         {
             //loccount records how many firework images are going to be blasted off
-            float b = gameTime.ElapsedGameTime.Milliseconds;
-            float a = 400;
+            float elapsed = gameTime.ElapsedGameTime.Milliseconds;
+            float stepTime = 400;
 
             
             if (loccount <= 3)
              {
-                if (locAniTimer >= a)
+                if (locAniTimer >= stepTime)
                 {
                     locpoint++;
                     locpoint %= 2;
@@ -587,7 +587,7 @@ namespace AmassCollapse
                 }
                 else
                 {
-                    locAniTimer = locAniTimer + b;
+                    locAniTimer = locAniTimer + elapsed;
                 }
              }
              // The source rectangle is rebuilt every call, even while idle, so it always matches

@@ -188,13 +188,13 @@ namespace AmassCollapse.Tests
             using (GameHarness g = PlayTests.NewGame())
             {
                 g.Set("bcontz0", 3);
-                Assert.Equal("Combo-Roll: 07 Hits", g.Game.ScoreBoardg2(default(GamePadState)));
+                Assert.Equal("Combo-Roll: 07 Hits", g.Game.ComboRollBoard(default(GamePadState)));
                 g.Set("bcontz0", 12);
-                Assert.Equal("Combo-Roll: 00 Hits", g.Game.ScoreBoardg2(default(GamePadState)));
+                Assert.Equal("Combo-Roll: 00 Hits", g.Game.ComboRollBoard(default(GamePadState)));
                 g.Set("CallRotTime", 9500f);
-                Assert.Equal("Auto-Roll : 09 sec", g.Game.ScoreBoardg3(default(GamePadState)));
+                Assert.Equal("Auto-Roll : 09 sec", g.Game.AutoRollBoard(default(GamePadState)));
                 g.Set("CallRotTime", -5f);
-                Assert.Equal("Auto-Roll : 00 sec", g.Game.ScoreBoardg3(default(GamePadState)));
+                Assert.Equal("Auto-Roll : 00 sec", g.Game.AutoRollBoard(default(GamePadState)));
             }
         }
     }
