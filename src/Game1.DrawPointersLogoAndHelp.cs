@@ -22,9 +22,9 @@ namespace AmassCollapse
         private void DrawSelectPointer(GameTime gameTime, int gamemode)
         {
             Vector2 pointerCenter = new Vector2(pointer.Width / 2, pointer.Height / 2);
-            // HorizontalSpacing is also added to Y, giving the wider 120-pixel gaps in the
-            // gamemode 1 layout; both values are vertical offsets.
-            float VerticalSpacing = 40, HorizontalSpacing = 120;          
+            // WideSpacing gives the wider 120-pixel gaps in the gamemode 1 layout; both values
+            // are vertical offsets.
+            float VerticalSpacing = 40, WideSpacing = 120;          
             
             Vector2 vPointerPos = new Vector2(540, 420);
 
@@ -36,12 +36,12 @@ namespace AmassCollapse
 
             // Gamemode 1 rows sit at Y = 280, 400, 520, 560 and 600.
             Vector2 vHPointerPos = new Vector2(vPointerPos.X, 280);
-            Vector2 vIPointerPos = new Vector2(vPointerPos.X, vHPointerPos.Y + HorizontalSpacing);
-            Vector2 vJPointerPos = new Vector2(vPointerPos.X, vHPointerPos.Y+2*HorizontalSpacing);
+            Vector2 vIPointerPos = new Vector2(vPointerPos.X, vHPointerPos.Y + WideSpacing);
+            Vector2 vJPointerPos = new Vector2(vPointerPos.X, vHPointerPos.Y+2*WideSpacing);
             Vector2 vKPointerPos = new Vector2(vPointerPos.X, 
-                vHPointerPos.Y+2*HorizontalSpacing + VerticalSpacing);
+                vHPointerPos.Y+2*WideSpacing + VerticalSpacing);
             Vector2 vLPointerPos = new Vector2(vPointerPos.X, 
-                vHPointerPos.Y + 2*HorizontalSpacing + 2*VerticalSpacing);
+                vHPointerPos.Y + 2*WideSpacing + 2*VerticalSpacing);
             // These three match vCPointerPos, vDPointerPos and vEPointerPos, so gamemode 12 shows
             // its three rows at Y = 460, 500 and 540, one step below the top row of gamemode 0.
             Vector2 vBPointerPos = new Vector2(vPointerPos.X,vPointerPos.Y+VerticalSpacing);
