@@ -400,7 +400,7 @@ namespace AmassCollapse
         /// Only the three mode flags are copied in here; any score fields must already be filled by
         /// the caller.
         /// </summary>
-        private void SaveHighScores(SaveGameData HighScores, string Filenames)
+        private void SaveHighScores(SaveGameData HighScores, string filename)
         {
             // These flags are copied from the current game state just before serializing, so the
             // saved settings always match the moment of the save.
@@ -411,14 +411,14 @@ namespace AmassCollapse
             //Open the file, creating it if necessary
             StorageContainer container = device.OpenContainer("AmassCollapse");
 
-            // The file lives under the container's own path, so Filenames should be a bare file
+            // The file lives under the container's own path, so filename should be a bare file
             // name, not a full path.
-            string filename = Path.Combine(container.Path, Filenames);
-            if (File.Exists(filename))
-                File.Delete(filename);
+            string filePath = Path.Combine(container.Path, filename);
+            if (File.Exists(filePath))
+                File.Delete(filePath);
 
             // Convert the object to XML data and put it in the stream
-            using (FileStream stream = File.Open(filename, FileMode.Create, FileAccess.ReadWrite))          
+            using (FileStream stream = File.Open(filePath, FileMode.Create, FileAccess.ReadWrite))          
             {
                 // XmlSerializer writes the public fields and properties of SaveGameData; a renamed
                 // or removed member changes the XML and can stop older save files from loading
